@@ -99,6 +99,19 @@ public class mainmenu : MonoBehaviour {
         carselection_script.SetActive(true);
         cars1.SetActive(true);
     }
+    public void OnSelectCar(int car)
+    {
+        PlayerPrefs.SetInt("carseleted", car);
+        Admob.Instance().removeBanner("carselectiontop");
+
+        carselection_panel.SetActive(false);
+        levelselection_panel.SetActive(true);
+    }
+    public void OnSelectLevel(int level)
+    {
+        PlayerPrefs.SetInt("level_no", level);
+        Application.LoadLevel("gameplay");
+    }
     public void OnSettings()
     {
         Admob.Instance().removeBanner("mainmenu");
