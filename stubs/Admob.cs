@@ -31,7 +31,7 @@ namespace admob
 
     public class Admob
     {
-        static readonly Admob instance = new Admob();
+        internal static Admob instance = new Admob();
         readonly HashSet<string> banners = new HashSet<string>();
         bool interstitial, rewardedVideo;
 

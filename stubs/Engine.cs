@@ -24,7 +24,10 @@ namespace Stubs
         /// <summary>Set by Application.Quit.</summary>
         public static bool Quit;
 
-        /// <summary>A new run: PlayerPrefs empty, time at its normal speed, the first scene loaded at the next frame.</summary>
+        /// <summary>
+        /// A new run: PlayerPrefs empty, time at its normal speed, the ad SDKs with no ad loaded and
+        /// no banner, the first scene loaded at the next frame.
+        /// </summary>
         public static void Start(params (string name, Action layout)[] buildScenes)
         {
             scenes = buildScenes;
@@ -32,6 +35,8 @@ namespace Stubs
             Time.timeScale = 1;
             AudioListener.pause = Quit = false;
             last = null;
+            admob.Admob.instance = new admob.Admob();
+            UnityEngine.Advertisements.Advertisement.ready = Heyzap.HZInterstitialAd.available = StartApp.StartAppWrapper.loaded = false;
             Load(0);
         }
 

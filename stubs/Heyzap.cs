@@ -12,7 +12,7 @@ namespace Heyzap
 
     public static class HZInterstitialAd
     {
-        static bool available;
+        internal static bool available;
 
         public static void fetch() => available = true;
         public static bool isAvailable() => available;

@@ -6,7 +6,7 @@ namespace StartApp
 {
     public static class StartAppWrapper
     {
-        static bool loaded;
+        internal static bool loaded;
 
         public interface VideoListener
         {

@@ -13,7 +13,7 @@ namespace UnityEngine.Advertisements
 
     public static class Advertisement
     {
-        static bool ready;
+        internal static bool ready;
 
         public static void Initialize(string gameId) => ready = true;
         public static bool IsReady(string placementId = null) => ready;
