@@ -205,6 +205,7 @@ public class guimanager : MonoBehaviour
         }
         carpositon[level_no].SetActive(true);
         Carpos = carpositon[level_no];
+        last_check_point = Carpos.transform;
     }
 
     /// <summary>
