@@ -47,8 +47,7 @@ public static class Program
             case "click" when words.Length is 3 or 4:
                 var script = Script(words[1]);
                 var method = script?.GetType().GetMethod(words[2]);
-                var number = 0;
-                var args = words.Length == 4 && int.TryParse(words[3], out number) ? new object[] { number } : new object[0];
+                var args = words.Length == 4 && int.TryParse(words[3], out var number) ? new object[] { number } : new object[0];
                 if (method == null || method.GetParameters().Length != args.Length)
                     return false;
                 Engine.Run(script, method, args);

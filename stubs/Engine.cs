@@ -74,7 +74,7 @@ namespace Stubs
                     script.awoken = true;
                     Call(script, "Awake");
                 }
-            foreach (var script in Scripts(c => !c.started && c.enabled))
+            foreach (var script in Scripts(c => !c.started))
                 if (script.gameObject.activeSelf && script.enabled)
                 {
                     script.started = true;
