@@ -16,7 +16,6 @@ public class mainmenu : MonoBehaviour {
     public GameObject cars1;
     void Start () {
 
-        PlayerPrefs.DeleteAll();
         guimanager.guirestart = false;
         adBool = true;
         Admob.Instance().initAdmob("YOUR_ADMOB_MENU_BANNER_ID",
@@ -71,7 +70,7 @@ public class mainmenu : MonoBehaviour {
                 }
             }
         }
-        else
+        else if (loading.activeSelf)
         {
 
             loading.SetActive(false);

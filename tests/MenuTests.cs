@@ -32,8 +32,9 @@ public class MenuTests : Play
     [Fact]
     public void PlayLoadsTheChosenCarAtTheChosenLevel()
     {
-        Type("wait 5", "click mainmenu OnPlay");
+        Type("wait 5", "click mainmenu OnPlay", "wait 0.1");
         Assert.True(Shown("CarSelectionPanel"));
+        Assert.False(Shown("MainMenuPanel"));
         Type("click mainmenu OnSelectCar 1");
         Assert.False(Shown("CarSelectionPanel"));
         Assert.True(Shown("LevelSelectionPanel"));
@@ -82,6 +83,10 @@ public class MenuTests : Play
         Assert.True(Shown("PrivacyButton"));
         Type("click mainmenu OnPrivacypolicy", "click mainmenu OnprivacyTrue", "wait 0.1");
         Assert.False(Shown("PrivacyPolicyPanel"));
+        Assert.False(Shown("PrivacyButton"));
+        Level(1);
+        Type("click guimanager OnHome", "wait 5.1");
+        Assert.True(Shown("MainMenuPanel"));
         Assert.False(Shown("PrivacyButton"));
     }
 }
