@@ -14,7 +14,7 @@ public class Ads_videos : MonoBehaviour {
 		fail_panel.SetActive (false);
 		back_panel.SetActive (false);
 
-		// One rewarded video is preloaded here, and a new one is loaded after each AdMob reward.
+		// One rewarded video is preloaded here, and a new one is loaded after each AdMob video closes.
 		Admob.Instance ().loadRewardedVideo ("ADMOB_REWARDED_VIDEO_UNIT_ID");
 		Admob.Instance().rewardedVideoEventHandler += onRewardedVideoEvent;
 		
@@ -28,14 +28,7 @@ public class Ads_videos : MonoBehaviour {
 
 	public void free_video_1_dekho()
 	{
-		// The checkpoint continue is applied here, before any ad plays, so it does not wait for
-		// the reward.
-		guimanager.continue_checkpoint = true;
-		levelfail.levelfailed = false;
-		fail_panel.SetActive (false);
-
-		back_panel.SetActive (false);
-		
+		// The checkpoint continue waits for the reward callbacks below.
 		Time.timeScale = 1;
 
 		Admob.Instance ().removeBanner ("playmodenew");
@@ -113,9 +106,6 @@ public class Ads_videos : MonoBehaviour {
 				adBool = false;
 			}
 		}
-
-		// The 5000 cash is added at once, whether or not an ad was shown or watched to the end.
-		PlayerPrefs.SetInt ("TotalCash", PlayerPrefs.GetInt ("TotalCash") + 5000);
 	}
 
 
@@ -125,8 +115,7 @@ public class Ads_videos : MonoBehaviour {
 		if(eventName == AdmobEvent.onRewarded){
 
 
-			// Options 1 and 2 give the same checkpoint continue. Any other value only reloads the
-			// video.
+			// Options 1 and 2 give the same checkpoint continue, and option 2 also the 5000 cash.
 			if(PlayerPrefs.GetInt("Video_Options")== 1){
 				
 				guimanager.continue_checkpoint = true;
@@ -142,6 +131,7 @@ public class Ads_videos : MonoBehaviour {
 				
 			}else if(PlayerPrefs.GetInt("Video_Options")== 2){
 				
+				PlayerPrefs.SetInt ("TotalCash", PlayerPrefs.GetInt ("TotalCash") + 5000);
 				guimanager.continue_checkpoint = true;
 				levelfail.levelfailed = false;
 				fail_panel.SetActive (false);
@@ -158,7 +148,9 @@ public class Ads_videos : MonoBehaviour {
 				
 			}
 
-			// The reload happens only after a reward event, not after other AdMob events.
+		}
+		// The next video is loaded when this one closes, whether or not it was watched to the end.
+		if(eventName == AdmobEvent.onAdClosed){
 			admob.loadRewardedVideo("ADMOB_REWARDED_VIDEO_UNIT_ID");
 		}
 		Debug.Log("handler onRewardedVideoEvent---"+eventName+"   "+msg);
@@ -193,6 +185,7 @@ public class Ads_videos : MonoBehaviour {
 				
 			}else if(PlayerPrefs.GetInt("Video_Options")== 2){
 				
+				PlayerPrefs.SetInt ("TotalCash", PlayerPrefs.GetInt ("TotalCash") + 5000);
 				guimanager.continue_checkpoint = true;
 				levelfail.levelfailed = false;
 				fail_panel.SetActive (false);

@@ -418,16 +418,13 @@ public class guimanager : MonoBehaviour
     }
 
     /// <summary>
-    /// Only sets the flag; Update then performs the move to the checkpoint and schedules the
-    /// release.
+    /// The continue itself waits for the video's reward (Ads_videos); Update then performs the
+    /// move to the checkpoint and schedules the release.
     /// </summary>
     public void watchvideo_to_continue()
     {
         admob.Admob.Instance().removeBanner("playmodenew");
-        continue_checkpoint = true;
         Time.timeScale = 1;
-        back_panel.SetActive(false);
-        failed_panel.SetActive(false);
 
     }
 

@@ -1,5 +1,6 @@
 // Stand-in for the AdMob plugin (namespace admob): no ad network is reached. A load makes an ad
-// ready, a show prints the ad it shows and uses it up, and a rewarded video always ends watched.
+// ready, a show prints the ad it shows and uses it up, and a rewarded video ends watched unless
+// the player closes it before its end (closeBeforeReward, set by a test).
 // Banners are kept by name; a show or a removal is printed only where it changes something.
 using System;
 using System.Collections.Generic;
@@ -26,7 +27,7 @@ namespace admob
 
     public static class AdmobEvent
     {
-        public const string onRewarded = "onRewarded";
+        public const string onRewarded = "onRewarded", onAdClosed = "onAdClosed";
     }
 
     public class Admob
@@ -34,6 +35,7 @@ namespace admob
         internal static Admob instance = new Admob();
         readonly HashSet<string> banners = new HashSet<string>();
         bool interstitial, rewardedVideo;
+        public bool closeBeforeReward;
 
         public event Action<string, string> rewardedVideoEventHandler;
 
@@ -71,7 +73,9 @@ namespace admob
                 return;
             rewardedVideo = false;
             Debug.Log("Ad shown: AdMob rewarded video");
-            rewardedVideoEventHandler?.Invoke(AdmobEvent.onRewarded, "watched");
+            if (!closeBeforeReward)
+                rewardedVideoEventHandler?.Invoke(AdmobEvent.onRewarded, "watched");
+            rewardedVideoEventHandler?.Invoke(AdmobEvent.onAdClosed, "closed");
         }
     }
 }
