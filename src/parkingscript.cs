@@ -44,7 +44,6 @@ public class parkingscript : MonoBehaviour
         // reload replaces it.
         car = GameObject.FindWithTag("Player");
         player = car.transform;
-        player.GetComponent<Rigidbody>().isKinematic = false;
 
         if (level_completed)
         {
@@ -124,11 +123,12 @@ public class parkingscript : MonoBehaviour
 
     void OnTriggerEnter(Collider col)
     {
-        if (col.tag == "Player")
+        if (col.tag == "Player" && parkednow)
         {
             Debug.Log("jsaldkjsalkdjsalkdjsad");
             // The 3 second wait gives the car time to settle in the spot before completion;
-            // leaving the trigger does not cancel it.
+            // leaving the trigger does not cancel it, and entering again does not repeat it.
+            parkednow = false;
             Invoke("waito", 3f);
            
         }

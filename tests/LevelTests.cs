@@ -55,6 +55,9 @@ public class LevelTests : Play
         Assert.Equal("70", Text("CoinsText"));
         Assert.Equal(4, PlayerPrefs.GetInt("Levels"));
         Assert.Equal(1, Ads(printed));
+        Type("exit parkingscript Player", "enter parkingscript Player", "wait 3.1");
+        Assert.Equal("70", Text("CoinsText"));
+        Assert.Equal(4, PlayerPrefs.GetInt("Levels"));
     }
 
     [Fact]
