@@ -57,14 +57,14 @@ public class SettingsScript : MonoBehaviour
         {
         }
 
-        // Volume 0 pauses the global listener and 1 resumes it; an unset key reads as 0, so sound
-        // starts paused until OnSound is pressed.
-        if (PlayerPrefs.GetInt("Volume") == 0)
+        // Volume 0 pauses the global listener and 1 resumes it; an unset key reads as 1, so sound
+        // starts on until OffSound is pressed.
+        if (PlayerPrefs.GetInt("Volume", 1) == 0)
         {
             AudioListener.pause = true;
         }
 
-        else if (PlayerPrefs.GetInt("Volume") == 1)
+        else if (PlayerPrefs.GetInt("Volume", 1) == 1)
         {
            
             AudioListener.pause = false;

@@ -183,7 +183,7 @@ namespace UnityEngine
     {
         static readonly SortedDictionary<string, int> prefs = new SortedDictionary<string, int>();
         public static IEnumerable<KeyValuePair<string, int>> All => prefs;
-        public static int GetInt(string key) => prefs.TryGetValue(key, out var value) ? value : 0;
+        public static int GetInt(string key, int defaultValue = 0) => prefs.TryGetValue(key, out var value) ? value : defaultValue;
         public static void SetInt(string key, int value) => prefs[key] = value;
         public static void DeleteAll() => prefs.Clear();
     }

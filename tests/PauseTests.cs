@@ -82,16 +82,16 @@ public class PauseTests : Play
     public void SettingsPanelSwitchesSoundAndSteeringOnTheNextFrame()
     {
         Type("wait 5", "click mainmenu OnSettings", "wait 0.1");
-        Assert.True(AudioListener.pause);
-        Type("click SettingsScript OnSound");
-        Assert.True(Shown("SoundOn"));
-        Assert.False(Shown("SoundOff"));
-        Assert.True(AudioListener.pause);
-        Type("wait 0.02");
         Assert.False(AudioListener.pause);
-        Type("click SettingsScript OffSound", "click SettingsScript tilt", "wait 0.02");
+        Type("click SettingsScript OffSound");
         Assert.False(Shown("SoundOn"));
+        Assert.True(Shown("SoundOff"));
+        Assert.False(AudioListener.pause);
+        Type("wait 0.02");
         Assert.True(AudioListener.pause);
+        Type("click SettingsScript OnSound", "click SettingsScript tilt", "wait 0.02");
+        Assert.True(Shown("SoundOn"));
+        Assert.False(AudioListener.pause);
         Assert.True(RCC_Settings.Instance.useAccelerometerForSteering);
         Assert.False(RCC_Settings.Instance.useSteeringWheelForSteering);
         Assert.True(Shown("TiltRing"));
