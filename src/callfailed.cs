@@ -14,7 +14,7 @@ public class callfailed : MonoBehaviour {
         Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID");
         Admob.Instance().initAdmob("YOUR_ADMOB_BANNER_ID", "YOUR_ADMOB_INTERSTITIAL_ID");
         Admob.Instance().loadInterstitial();
-        HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", 0);
+        HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
         HZInterstitialAd.fetch();
         adbool1 = true;
         

@@ -19,7 +19,7 @@ public class nextlevetrigger : MonoBehaviour {
         StartAppWrapper.init();
         StartAppWrapper.loadAd();
 
-        HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", 0);
+        HeyzapAds.start("YOUR_HEYZAP_PUBLISHER_ID", HeyzapAds.FLAG_NO_OPTIONS);
         HZInterstitialAd.fetch();
     }
 
