@@ -111,7 +111,6 @@ public class Ads_videos : MonoBehaviour {
 
 
 	void onRewardedVideoEvent(string eventName,string msg){
-		Admob admob = Admob.Instance();
 		if(eventName == AdmobEvent.onRewarded){
 
 
@@ -151,7 +150,7 @@ public class Ads_videos : MonoBehaviour {
 		}
 		// The next video is loaded when this one closes, whether or not it was watched to the end.
 		if(eventName == AdmobEvent.onAdClosed){
-			admob.loadRewardedVideo("ADMOB_REWARDED_VIDEO_UNIT_ID");
+			Admob.Instance().loadRewardedVideo("ADMOB_REWARDED_VIDEO_UNIT_ID");
 		}
 		Debug.Log("handler onRewardedVideoEvent---"+eventName+"   "+msg);
 	}
