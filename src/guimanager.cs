@@ -38,8 +38,9 @@ public class guimanager : MonoBehaviour
         Time.timeScale = 1;
 
 
-        // After a restart or a return from a menu, the loading screen stays up for 5 seconds
-        // instead of 2, which gives the interstitial more time to show.
+        // After a restart, the loading screen stays up for 5 seconds instead of 2, which gives the
+        // interstitial more time to show. The menu clears guirestart, so a level started from it
+        // gets 2.
         if (guirestart == true)
         {
             loadtime = 5f;
